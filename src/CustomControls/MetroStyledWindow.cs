@@ -38,7 +38,7 @@ namespace MetroIntelGenericUIFramework.CustomControls
 
         public static void SetHeaderTitle(DependencyObject obj, string value)
         {
-            obj.SetValue(HeaderTitleProperty, "Intel Graphics");
+            obj.SetValue(HeaderTitleProperty, value);
         }
 
         /// <summary>
