@@ -20,13 +20,18 @@ namespace MetroIntelGenericUIFramework.Tests
         }
 
         [Fact]
-        public void SelectOfListedItemSetsItsIndexNotifiesAndCallsBack()
+        public void SelectOfListedItemSetsItsIndexNotifiesAndCallsBackOnce()
         {
             viewModel.Select("Full");
 
             Assert.Equal(2, viewModel.CurrentSelectedIndex);
             Assert.Equal(new[] { "CurrentSelectedIndex" }, changed);
             Assert.Equal(new[] { "Full" }, calledBack);
+
+            viewModel.SelectionChanged("Center");
+
+            Assert.Equal(1, viewModel.CurrentSelectedIndex);
+            Assert.Equal(new[] { "Full", "Center" }, calledBack);
         }
 
         [Fact]

@@ -382,11 +382,17 @@ namespace MetroIntelGenericUIFramework.UserControls
                     AutomationProperties.SetAutomationId(menuItem, "MenuItem_" + index);
                 }
 
-                // With no options the menu remains visible but is taken out of tab order.
+                // With no options the menu remains visible but is taken out of tab order; with
+                // options it is put back.
                 if (menuOptionTitles.Count == 0)
                 {
                     this.TitleMenu.SetValue(KeyboardNavigation.IsTabStopProperty, false);
                     this.itemContainerStyleMenu.SetValue(KeyboardNavigation.IsTabStopProperty, false);
+                }
+                else
+                {
+                    this.TitleMenu.ClearValue(KeyboardNavigation.IsTabStopProperty);
+                    this.itemContainerStyleMenu.ClearValue(KeyboardNavigation.IsTabStopProperty);
                 }
                 this.TitleBlock.Text = menuOptionTitles.Count == 0 ? string.Empty : menuOptionTitles[0];
                 // The callback is stored only when the menu is present; otherwise a previously
@@ -539,7 +545,7 @@ namespace MetroIntelGenericUIFramework.UserControls
             // button is no longer down.
             this.MouseMove -= this.TitleBarMouseMove;
 
-            var mainWindow = Application.Current.MainWindow;
+            var window = Window.GetWindow(this);
 
             var positionCheck = true;
             // Width must be read before restoring, because ActualWidth may change once the window
@@ -550,9 +556,9 @@ namespace MetroIntelGenericUIFramework.UserControls
             if (e.RightButton != MouseButtonState.Pressed &&
                 e.MiddleButton != MouseButtonState.Pressed &&
                 e.LeftButton == MouseButtonState.Pressed &&
-                mainWindow.WindowState == WindowState.Maximized)
+                window.WindowState == WindowState.Maximized)
             {
-                mainWindow.WindowState = WindowState.Normal;
+                window.WindowState = WindowState.Normal;
                 var width = this.ActualWidth;
                 var left = mousePosition.X;
                 // Relative cursor position across the maximised header, for example 300 of 1200
@@ -581,11 +587,11 @@ namespace MetroIntelGenericUIFramework.UserControls
                     leftAdjustment = mousePosition.X - (position * width);
                 }
 
-                mainWindow.Left = leftAdjustment;
+                window.Left = leftAdjustment;
                 // The restored window starts at the top of the screen so the grabbed header stays
                 // under the cursor.
-                mainWindow.Top = 0;
-                mainWindow.DragMove();
+                window.Top = 0;
+                window.DragMove();
             }
         }
 

@@ -1,5 +1,6 @@
 using MetroIntelGenericUIFramework.Common.Utils;
 using MetroIntelGenericUIFramework.ViewModels;
+using System.Linq;
 using System.Windows;
 using System.Windows.Automation;
 using System.Windows.Controls;
@@ -51,7 +52,8 @@ namespace MetroIntelGenericUIFramework.UserControls
         /// <summary>
         /// The view model and delegate must be set before UpdateItems, because checking the
         /// selected button already calls back. A null or empty labelName hides the label. Its row
-        /// is dropped after UpdateItems, since UpdateItems clears and re-adds every row definition.
+        /// is sized to fit after UpdateItems, since UpdateItems clears and re-adds every row
+        /// definition; the rows keep their indices, so the item rows stay in place.
         /// </summary>
         public void Init(string labelName, System.Collections.ObjectModel.ObservableCollection<string> listItems, int maxItemsInRow, string currentSelected, MouseDownDelegate selectionChanged)
         {
@@ -65,7 +67,7 @@ namespace MetroIntelGenericUIFramework.UserControls
 
             if (labelName == null || labelName.Equals(""))
             {
-                gridHzListControl.RowDefinitions.RemoveAt(0);
+                gridHzListControl.RowDefinitions[0].Height = GridLength.Auto;
                 labelAndHelpControl.Visibility = Visibility.Collapsed;
             }
            
@@ -87,7 +89,7 @@ namespace MetroIntelGenericUIFramework.UserControls
 
             if (labelName == null || labelName.Equals(""))
             {
-                gridHzListControl.RowDefinitions.RemoveAt(0);
+                gridHzListControl.RowDefinitions[0].Height = GridLength.Auto;
                 labelAndHelpControl.Visibility = Visibility.Collapsed;
             }
 
@@ -107,6 +109,10 @@ namespace MetroIntelGenericUIFramework.UserControls
 
             stkPanelItems.ColumnDefinitions.Clear();
             stkPanelItems.Children.Clear();
+
+            // The extra-row grids of an earlier call follow stkPanelItems in the children.
+            int firstExtraRow = gridHzListControl.Children.IndexOf(stkPanelItems) + 1;
+            gridHzListControl.Children.RemoveRange(firstExtraRow, gridHzListControl.Children.Count - firstExtraRow);
 
             // Counts the rows beyond the first. An empty list gives (0-1)/2 = 0, because integer
             // division truncates toward zero, so it builds no extra rows and no buttons.
@@ -186,6 +192,10 @@ namespace MetroIntelGenericUIFramework.UserControls
 
             stkPanelItems.ColumnDefinitions.Clear();
             stkPanelItems.Children.Clear();
+
+            // The extra-row grids of an earlier call follow stkPanelItems in the children.
+            int firstExtraRow = gridHzListControl.Children.IndexOf(stkPanelItems) + 1;
+            gridHzListControl.Children.RemoveRange(firstExtraRow, gridHzListControl.Children.Count - firstExtraRow);
 
             int rowCount = ((listItems.Count - 1) / maxInRow);
 
@@ -315,11 +325,11 @@ namespace MetroIntelGenericUIFramework.UserControls
 
 
         /// <summary>
-        /// Scans only stkPanelItems, the first row. Returns null when no button there is checked.
+        /// Scans stkPanelItems and the extra rows. Returns null when no button is checked.
         /// </summary>
         public string CurrentSelected(){
             string result =null;
-            foreach(var child in stkPanelItems.Children)
+            foreach(var child in gridHzListControl.Children.OfType<Grid>().SelectMany(grid => grid.Children.Cast<object>()))
             {
                 RadioButton radioButton = child as RadioButton;
                 if(null != radioButton)

@@ -79,10 +79,9 @@ namespace MetroIntelGenericUIFramework.UserControls
 
                 wrap.Children.Add(header);
 
-                // The nested loops do not depend on i, so every main page gets every sub-page
-                // tile. With 4 main pages and one list of 4, each panel holds 1 header and 4
-                // tiles, 20 tiles in all.
-                for(int j = 0; j < subPages.Count;j++){
+                // Main page i gets the tiles of sub-page list i. Only Display has a list, so its
+                // panel holds 1 header and 4 tiles, and the other panels hold their header alone.
+                for(int j = i; j < subPages.Count && j == i;j++){
                     for(int k = 0; k< subPages[j].Count; k++){
                         SematicZoomTile tile = new SematicZoomTile();
                         tile.Height = 80;

@@ -29,18 +29,18 @@ namespace MetroIntelGenericUIFramework.UserControls
         private void BtnMinimiseClick(object sender, RoutedEventArgs e)
         {
             // Window.GetWindow returns null when the control is not hosted in a window, so the
-            // state change is guarded.
+            // state change and the focus move are guarded.
             var window = Window.GetWindow(this);
             if (null != window)
             {
                 window.WindowState = WindowState.Minimized;
+
+                // Focus is moved to the window itself so the minimise button does not keep
+                // keyboard focus.
+                FocusManager.SetFocusedElement(window, window);
             }
 
             e.Handled = true;
-
-            // Runs even when window is null; focus is moved to the window itself so the minimise
-            // button does not keep keyboard focus.
-            FocusManager.SetFocusedElement(window, window);
         }
 
         /// <summary>

@@ -81,7 +81,6 @@ namespace MetroIntelGenericUIFramework.ViewModels
         public void SelectionChanged(string selectedItem)
         {
             Select(selectedItem);
-            selectionChanged(selectedItem);
         }
 
         /// <summary>
