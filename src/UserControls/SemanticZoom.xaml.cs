@@ -6,7 +6,7 @@ using System.Windows.Documents;
 namespace MetroIntelGenericUIFramework.UserControls
 {
     /// <summary>
-    /// Interaction logic for SematicZoom.xaml
+    /// Interaction logic for SemanticZoom.xaml
     /// </summary>
     public partial class SemanticZoom : UserControl
     {
@@ -36,7 +36,7 @@ namespace MetroIntelGenericUIFramework.UserControls
         }
 
         /// <summary>
-        /// initializes The SematicZoom with the Navigation categories
+        /// initializes The SemanticZoom with the Navigation categories
         /// </summary>
         public void initNavigation()
         {
@@ -54,13 +54,13 @@ namespace MetroIntelGenericUIFramework.UserControls
 
             // ADD SUBPAGES
 
-            List<string> temp1 = new List<string>();
-            temp1.Add("Display");
-            temp1.Add("Multiple Display");
-            temp1.Add("Custom Settings");
-            temp1.Add("MCCS");
+            List<string> displaySubPages = new List<string>();
+            displaySubPages.Add("Display");
+            displaySubPages.Add("Multiple Display");
+            displaySubPages.Add("Custom Settings");
+            displaySubPages.Add("MCCS");
 
-            subPages.Add(temp1);
+            subPages.Add(displaySubPages);
 
             // lets display something 
             for (int i =0; i < mainPages.Count;i++)
