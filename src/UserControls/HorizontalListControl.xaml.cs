@@ -126,9 +126,9 @@ namespace MetroIntelGenericUIFramework.UserControls
 
             for (int i = 0; i< rowCount+1; i++ )
             {
-                Grid globalGrid = null;
+                Grid rowGrid = null;
                 if(0 < i){
-                    globalGrid = new Grid();
+                    rowGrid = new Grid();
                 }
 
                 // This row holds the smaller of the remaining count and maxInRow. numberOfItems
@@ -144,10 +144,10 @@ namespace MetroIntelGenericUIFramework.UserControls
                         stkPanelItems.ColumnDefinitions.Add(new ColumnDefinition());
                         stkPanelItems.Children.Add(radioButton);
                     }
-                    else if (null != globalGrid)
+                    else if (null != rowGrid)
                     {
-                        globalGrid.ColumnDefinitions.Add(new ColumnDefinition());
-                        globalGrid.Children.Add(radioButton);
+                        rowGrid.ColumnDefinitions.Add(new ColumnDefinition());
+                        rowGrid.Children.Add(radioButton);
                     }
 
                     Grid.SetColumn(radioButton, j);
@@ -165,11 +165,11 @@ namespace MetroIntelGenericUIFramework.UserControls
                     SetAutomationProperties(radioButton, radioButton.IsChecked == true);
 
                 }
-                if (null != globalGrid)
+                if (null != rowGrid)
                 {
-                    gridHzListControl.Children.Add(globalGrid);
-                    Grid.SetRow(globalGrid, 1+i);
-                    globalGrid.VerticalAlignment = VerticalAlignment.Top;
+                    gridHzListControl.Children.Add(rowGrid);
+                    Grid.SetRow(rowGrid, 1+i);
+                    rowGrid.VerticalAlignment = VerticalAlignment.Top;
                 }
             }
         }
@@ -207,10 +207,10 @@ namespace MetroIntelGenericUIFramework.UserControls
 
             for (int i = 0; i < rowCount + 1; i++)
             {
-                Grid globalGrid = null;
+                Grid rowGrid = null;
                 if (0 < i)
                 {
-                    globalGrid = new Grid();
+                    rowGrid = new Grid();
                 }
 
                 int maxItems = (numberOfItems > maxInRow) ? maxInRow : numberOfItems;
@@ -234,21 +234,21 @@ namespace MetroIntelGenericUIFramework.UserControls
                         stkPanelItems.ColumnDefinitions.Add(new ColumnDefinition());
                         stkPanelItems.Children.Add(radioButton);
                     }
-                    else if (null != globalGrid)
+                    else if (null != rowGrid)
                     {
-                        globalGrid.ColumnDefinitions.Add(new ColumnDefinition());
-                        globalGrid.Children.Add(radioButton);
+                        rowGrid.ColumnDefinitions.Add(new ColumnDefinition());
+                        rowGrid.Children.Add(radioButton);
                     }
 
                     Grid.SetColumn(radioButton, j);
 
                    
                 }
-                if (null != globalGrid)
+                if (null != rowGrid)
                 {
-                    gridHzListControl.Children.Add(globalGrid);
-                    Grid.SetRow(globalGrid, 1 + i);
-                    globalGrid.VerticalAlignment = VerticalAlignment.Top;
+                    gridHzListControl.Children.Add(rowGrid);
+                    Grid.SetRow(rowGrid, 1 + i);
+                    rowGrid.VerticalAlignment = VerticalAlignment.Top;
                 }
             }
         }
