@@ -35,7 +35,7 @@ namespace MetroIntelGenericUIFramework.UserControls
         /// <summary>
         /// Holds the time at which the title bar click count is set.
         /// </summary>
-        private DateTime _lastAppBarCountSetTime;
+        private DateTime _lastTitleBarCountSetTime;
 
         #endregion VARIABLE DECLARATIONS
 
@@ -56,7 +56,7 @@ namespace MetroIntelGenericUIFramework.UserControls
                 this._titleBarClickCount = value;
                 // Every assignment stamps the time, so a second click is measured against the time
                 // of the last count change, not the first click.
-                this._lastAppBarCountSetTime = DateTime.Now;
+                this._lastTitleBarCountSetTime = DateTime.Now;
             }
         }
 
@@ -501,7 +501,7 @@ namespace MetroIntelGenericUIFramework.UserControls
             {
                 // A second click counts as a double-click only within 500 ms of the last count
                 // change; otherwise it is treated as a fresh single click and may start a drag.
-                this.TitleBarClickCount = DateTime.Now - this._lastAppBarCountSetTime <= TimeSpan.FromMilliseconds(500) ? 2 : 1;
+                this.TitleBarClickCount = DateTime.Now - this._lastTitleBarCountSetTime <= TimeSpan.FromMilliseconds(500) ? 2 : 1;
             }
 
             // Double-click toggles maximise and stops here so no drag starts.
