@@ -5,8 +5,6 @@ using MetroIntelGenericUIFramework.Common.Utils;
  
 namespace MetroIntelGenericUIFramework.Common
 {
-    using System = global::System;
-
     /// <summary>
     /// Base for view models bound in XAML. Subclasses raise change notifications by property name
     /// so that bindings refresh.
