@@ -23,11 +23,11 @@ namespace MetroIntelGenericUIFramework.Common
         /// Does nothing when no handler is attached. The argument is the property name that
         /// bindings listen for.
         /// </summary>
-        protected virtual void NotifyPropertyChanged(string imagesource)
+        protected virtual void NotifyPropertyChanged(string propertyName)
         {
             if (PropertyChanged != null)
             {
-                PropertyChanged(this, new PropertyChangedEventArgs(imagesource));
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
 
