@@ -46,7 +46,7 @@ namespace MetroIntelGenericUIFramework.CustomControls
         /// </summary>
         public override void OnApplyTemplate()
         {   
-            KeyDown += WindowPreviewKeyDown;
+            KeyDown += WindowKeyDown;
             MouseDown += OnMouseDown;
             base.OnApplyTemplate();
         }
@@ -61,10 +61,10 @@ namespace MetroIntelGenericUIFramework.CustomControls
         }
 
         /// <summary>
-        /// Hooked to KeyDown despite its name. Escape closes the window, and so does Alt+F4. With
+        /// Hooked to KeyDown. Escape closes the window, and so does Alt+F4. With
         /// Alt held, F4 arrives as Key.System and the real key is in SystemKey.
         /// </summary>
-        private void WindowPreviewKeyDown(object sender, KeyEventArgs e)
+        private void WindowKeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Escape || (e.Key == Key.System && e.SystemKey == Key.F4))
             {
